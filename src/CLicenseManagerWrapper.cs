@@ -79,13 +79,11 @@ namespace CFSWrapper
         public int RegisterAppFeature(string AID)
         {
             int returnValue = 1;
-            bool result = false;
             try
             {
                 CLicenseManager lmgr = new CLicenseManager();
                 lmgr.RegisterAppFeature(AID, null);
-                result = true;
-                returnValue = (result == true) ? 0 : 1;
+                returnValue = 0;
             }
             catch (custom_exception.CCustomException ex)
             {
@@ -120,7 +118,6 @@ namespace CFSWrapper
                                         out int itemCount)
         {
             int returnValue = 1;
-            bool result = false;
             itemCount = 0;
             Items = null;
             try
@@ -144,8 +141,7 @@ namespace CFSWrapper
                         Items[i].ProductName = items[i].ProductName;
                         Items[i].ProductVersion = items[i].ProductVersion;
                     }
-                    result = true;
-                    returnValue = (result == true) ? 0 : 1;
+                    returnValue = 0;
                 }
             }
             catch (custom_exception.CCustomException ex)
